@@ -55,9 +55,11 @@ namespace Lab07 {
         TextReader file;
         file = new StreamReader(dlg.FileName);
 
-        textBox.Text = file.ReadToEnd();
-
-        file.Close();
+        try {
+          textBox.Text = file.ReadToEnd();
+        } finally {
+          file.Close();
+        }
       }
     }
 
@@ -71,10 +73,12 @@ namespace Lab07 {
         TextWriter file;
         file = new StreamWriter(dlg.FileName);
 
-        file.Write(textBox.Text);
-
-        // Close flushes the buffered writer; the file may be incomplete until this runs.
-        file.Close();
+        try {
+          file.Write(textBox.Text);
+        } finally {
+          // Close flushes the buffered writer; the file may be incomplete until this runs.
+          file.Close();
+        }
       }
     }
   }
