@@ -19,8 +19,8 @@ namespace Lab07 {
       textBox.Top = 10 + 10 + 24;
       textBox.Left = 10;
       textBox.Width = ClientRectangle.Width - 20;
-      // Subtracts 20 plus 34 rather than the full 44 top offset, so the bottom edge sits about 10
-      // px past the client area; the anchors keep that offset when the window is resized.
+      // Subtracts 20 plus 34, that is the 44 px top offset and a 10 px margin, so the bottom edge
+      // sits 10 px inside the client area; the anchors keep that offset when the window is resized.
       textBox.Height = ClientRectangle.Height - 20 - 34;
       textBox.Multiline = true;
       // All four anchors make the box grow and shrink with the window.
